@@ -262,3 +262,52 @@ namespace ZendeZo {
     }
   }
 }
+
+namespace ZendeZo {
+  internal sealed partial class INotifyRecordsetEvent_EventProvider {
+
+    event INotifyRecordsetEvent_ChangeRecordEventHandler INotifyRecordsetEvent_Event.ChangeRecord {
+      add { add_ChangeRecord(value); }
+      remove { remove_ChangeRecord(value); }
+    }
+
+    event INotifyRecordsetEvent_ChangeFieldValueEventHandler INotifyRecordsetEvent_Event.ChangeFieldValue {
+      add { add_ChangeFieldValue(value); }
+      remove { remove_ChangeFieldValue(value); }
+    }
+
+    event INotifyRecordsetEvent_PrintRecordsEventHandler INotifyRecordsetEvent_Event.PrintRecords {
+      add { add_PrintRecords(value); }
+      remove { remove_PrintRecords(value); }
+    }
+
+    event INotifyRecordsetEvent_PrinterSetupEventHandler INotifyRecordsetEvent_Event.PrinterSetup {
+      add { add_PrinterSetup(value); }
+      remove { remove_PrinterSetup(value); }
+    }
+
+    /// <summary>
+    /// Unadvises every listed sink and releases the connection point, so that a later add
+    /// reconnects through Init.
+    /// </summary>
+    private void Cleanup() {
+      System.Threading.Monitor.Enter(this);
+      try {
+        if (m_ConnectionPoint != null) {
+          System.Int32 count = m_aEventSinkHelpers.Count;
+          for (System.Int32 index = 0; index < count; index++) {
+            INotifyRecordsetEvent_SinkHelper sinkHelper = ((INotifyRecordsetEvent_SinkHelper)(m_aEventSinkHelpers[index]));
+            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+          }
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
+        }
+      }
+      finally {
+        System.Threading.Monitor.Exit(this);
+      }
+      return;
+    }
+  }
+}

@@ -233,6 +233,10 @@ namespace ZendeZo {
         /// </summary>
         [DispId(111), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern bool Requery();
+        public virtual extern event INotifyRecordsetEvent_ChangeRecordEventHandler ChangeRecord;
+        public virtual extern event INotifyRecordsetEvent_ChangeFieldValueEventHandler ChangeFieldValue;
+        public virtual extern event INotifyRecordsetEvent_PrintRecordsEventHandler PrintRecords;
+        public virtual extern event INotifyRecordsetEvent_PrinterSetupEventHandler PrinterSetup;
     }
 
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
@@ -277,6 +281,13 @@ namespace ZendeZo {
         void Append([MarshalAs(UnmanagedType.Interface)] FenritorParam pObject);
     }
 
+    [Guid("70DDBF5A-A044-11D5-B202-00C04F89FA21")]
+    [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface FenritorParam {
+    }
+
     /// <summary>
     /// Properties collection with the same DispIds as the parameter collection, under its own GUID.
     /// </summary>
@@ -299,5 +310,12 @@ namespace ZendeZo {
         void Delete([MarshalAs(UnmanagedType.Struct)] object varKey);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(101)]
         void Append([MarshalAs(UnmanagedType.Interface)] FenritorProperty pObject);
+    }
+
+    [Guid("52744655-6D8E-11D6-BF9D-00047592DD0A")]
+    [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface FenritorProperty {
     }
 }

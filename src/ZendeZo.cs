@@ -129,6 +129,19 @@ namespace ZendeZo
     public delegate void INotifyRecordsetEvent_PrinterSetupEventHandler([In, ComAliasName("stdole.OLE_HANDLE")] int hParent);
 
     /// <summary>
+    /// The managed view of the source interface INotifyRecordsetEvent. ComEventInterface names the
+    /// provider that the runtime creates for a recordset's COM object to connect the handlers.
+    /// </summary>
+    [ComEventInterface(typeof(INotifyRecordsetEvent), typeof(INotifyRecordsetEvent_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface INotifyRecordsetEvent_Event
+    {
+        event INotifyRecordsetEvent_ChangeRecordEventHandler ChangeRecord;
+        event INotifyRecordsetEvent_ChangeFieldValueEventHandler ChangeFieldValue;
+        event INotifyRecordsetEvent_PrintRecordsEventHandler PrintRecords;
+        event INotifyRecordsetEvent_PrinterSetupEventHandler PrinterSetup;
+    }
+
+    /// <summary>
     /// This is the connection interface, which can open a database without a connect string. The
     /// options and dialog flags alone decide whether the component prompts the user.
     /// </summary>
@@ -138,6 +151,11 @@ namespace ZendeZo
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x6c)]
         [return: MarshalAs(UnmanagedType.Interface)]
         FenritorDatabase OpenDatabase(enumDatabaseOption nOptions, enumDialogOptions nUIOptions);
+    }
+
+    [ComImport, Guid("F3D9B882-139E-4BDF-AD55-4ACF1709B0E8"), CoClass(typeof(FenritorConnectionClass))]
+    public interface FenritorConnection : IFenritorConnection
+    {
     }
 
     /// <summary>
@@ -174,6 +192,11 @@ namespace ZendeZo
         string SaveQuery();
     }
 
+    [ComImport, Guid("39DB634E-2735-11D5-B1E1-00C04F89FA21"), CoClass(typeof(FenritorRecordsetClass))]
+    public interface FenritorRecordset : IFenritorRecordset, INotifyRecordsetEvent_Event
+    {
+    }
+
     [TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("39DB633C-2735-11D5-B1E1-00C04F89FA21"), DefaultMember("_Name"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IFenritorWorkspace
     {
@@ -199,6 +222,11 @@ namespace ZendeZo
         object PropertyGet(int PropID);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x75)]
         void PropertySet(int PropID, [MarshalAs(UnmanagedType.Struct)] object newValue);
+    }
+
+    [ComImport, Guid("39DB633C-2735-11D5-B1E1-00C04F89FA21"), CoClass(typeof(FenritorWorkspaceClass))]
+    public interface FenritorWorkspace : IFenritorWorkspace
+    {
     }
 
     /// <summary>

@@ -21,6 +21,9 @@ namespace Fenritor
         /// The field names, then the records: record number n is lines[n].
         /// </summary>
         private List<string[]> lines;
+        /// <summary>
+        /// 0 until the first move: a recordset opens before its first record.
+        /// </summary>
         private int current;
         private readonly Dictionary<int, INotifyRecordsetEvent> sinks = new Dictionary<int, INotifyRecordsetEvent>();
         private int lastCookie;
@@ -35,7 +38,6 @@ namespace Fenritor
             this.name = name;
             this.path = path;
             lines = Csv.Read(path);
-            current = lines.Count > 1 ? 1 : 0;
         }
 
         private int RecordCount

@@ -117,13 +117,14 @@ namespace ZendeZo.Tests
             List<int> visited = new List<int>();
             recordset.ChangeRecord += number => visited.Add(number);
 
+            recordset.MoveFirst();
             recordset.MoveNext();
             recordset.MoveLast();
             recordset.MoveNext();
             recordset.MovePrevious();
             recordset.MoveFirst();
             recordset.MovePrevious();
-            Assert.Equal(new[] { 2, 3, 2, 1 }, visited);
+            Assert.Equal(new[] { 1, 2, 3, 2, 1 }, visited);
 
             Assert.Equal("people", recordset.SaveQuery());
             recordset.MoveLast();
@@ -160,12 +161,12 @@ namespace ZendeZo.Tests
             INotifyRecordsetEvent_ChangeRecordEventHandler handler = number => records.Add(number);
             recordset.ChangeRecord += handler;
             recordset.MoveNext();
-            Assert.Equal(new[] { 2 }, records);
+            Assert.Equal(new[] { 1 }, records);
 
             // The last removal unadvises the sink, then releases the connection point, which needs COM.
             Assert.Throws<PlatformNotSupportedException>(() => recordset.ChangeRecord -= handler);
             recordset.MoveNext();
-            Assert.Equal(new[] { 2 }, records);
+            Assert.Equal(new[] { 1 }, records);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace ZendeZo.Tests
             user.EditField(1, "28");
             user.PressPrint(3);
             user.PressPrinterSetup(7);
-            Assert.Equal(new[] { "record 2", "field 2 1 28", "print 3", "setup 7" }, log);
+            Assert.Equal(new[] { "record 1", "field 1 1 28", "print 3", "setup 7" }, log);
         }
 
         [Fact]

@@ -89,9 +89,10 @@ namespace Fenritor
             this.database = database;
             Path = path;
             Name = _Name = System.IO.Path.GetFileNameWithoutExtension(path);
-            RecordCount = Csv.Read(path).Count - 1;
+            List<string[]> lines = Csv.Read(path);
+            RecordCount = lines.Count - 1;
             Type = "TABLE";
-            Fields = new Fields(this);
+            Fields = new Fields(this, lines);
         }
 
         public string _Name { get; set; }
@@ -113,15 +114,19 @@ namespace Fenritor
     {
         private readonly TableDef table;
 
-        public Fields(TableDef table) : base(field => field.Name)
+        public Fields(TableDef table, List<string[]> lines) : base(field => field.Name)
         {
             this.table = table;
-            Refresh();
+            Fill(lines);
         }
 
         public void Refresh()
         {
-            List<string[]> lines = Csv.Read(table.Path);
+            Fill(Csv.Read(table.Path));
+        }
+
+        private void Fill(List<string[]> lines)
+        {
             List.Clear();
             for (int position = 0; position < lines[0].Length; position++)
             {

@@ -30,18 +30,17 @@ namespace ZendeZo
         public int m_dwCookie;
 
         /// <summary>
-        /// The parameter names a, b and c are mapped by position onto the interface's
-        /// nRecordNumber, nFieldIndex and strNewValue. Their order must match the dispatch
-        /// signature.
+        /// The parameters take the interface's names. They are mapped by position, so their order
+        /// must match the dispatch signature.
         /// </summary>
-        public void ChangeRecord(int a)
+        public void ChangeRecord(int nRecordNumber)
         {
             // Reading the field once before the test and the call would keep a handler removed on
             // another thread from leaving a null between the two. As written the field is read
             // twice.
             if (m_ChangeRecordDelegate != null)
             {
-                m_ChangeRecordDelegate(a);
+                m_ChangeRecordDelegate(nRecordNumber);
             }
         }
 
@@ -49,19 +48,19 @@ namespace ZendeZo
         /// The component has already turned the new value from a BSTR into a managed string by the
         /// time this runs. Handlers get the record number, the field index and the text as sent.
         /// </summary>
-        public void ChangeFieldValue(int a, int b, string c)
+        public void ChangeFieldValue(int nRecordNumber, int nFieldIndex, string strNewValue)
         {
             if (m_ChangeFieldValueDelegate != null)
             {
-                m_ChangeFieldValueDelegate(a, b, c);
+                m_ChangeFieldValueDelegate(nRecordNumber, nFieldIndex, strNewValue);
             }
         }
 
-        public void PrintRecords(int a)
+        public void PrintRecords(int nPrintQuantity)
         {
             if (m_PrintRecordsDelegate != null)
             {
-                m_PrintRecordsDelegate(a);
+                m_PrintRecordsDelegate(nPrintQuantity);
             }
         }
 
@@ -69,11 +68,11 @@ namespace ZendeZo
         /// This receives a window handle as an int (OLE_HANDLE) for use as the owner of a
         /// printer-setup dialog. Zero means no owner window.
         /// </summary>
-        public void PrinterSetup(int a)
+        public void PrinterSetup(int hParent)
         {
             if (m_PrinterSetupDelegate != null)
             {
-                m_PrinterSetupDelegate(a);
+                m_PrinterSetupDelegate(hParent);
             }
         }
 

@@ -3,6 +3,7 @@ namespace ZendeZo.Tests
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Runtime.InteropServices;
     using Fenritor;
     using Xunit;
 
@@ -28,12 +29,12 @@ namespace ZendeZo.Tests
         protected FenritorRecordset OpenPeople()
         {
             FenritorWorkspace workspace = new Workspace();
-            return workspace.OpenDatabase(folder, 0, 0).OpenRecordset("people", enumRecordsetType.fenritorOpenDynaset, 0);
+            return workspace.OpenDatabase(folder, 0, enumDialogOptions.fenritorNone).OpenRecordset("people", enumRecordsetType.fenritorOpenDynaset, 0);
         }
     }
 
     /// <summary>
-    /// One test a job of ../shared/JOBS.md.
+    /// One test a job that a program does through the library.
     /// </summary>
     public class JobTests : PeopleFolder
     {
@@ -47,7 +48,7 @@ namespace ZendeZo.Tests
             Assert.Equal(folder, database.Connect);
             Assert.Equal(enumDatabaseType.fenritorASCII, database.Type);
             Assert.Same(workspace, database.Workspace);
-            Assert.Null(workspace.OpenDatabase(Path.Combine(folder, "missing"), 0, 0));
+            Assert.Null(workspace.OpenDatabase(Path.Combine(folder, "missing"), 0, enumDialogOptions.fenritorNone));
 
             FenritorDatabase created = workspace.CreateDatabase(Path.Combine(folder, "made"), 0);
             Assert.Equal("made", created.Name);
@@ -86,7 +87,7 @@ namespace ZendeZo.Tests
         [Fact]
         public void TablesAndFieldsDescribeTheFolder()
         {
-            FenritorDatabase database = new Workspace().OpenDatabase(folder, 0, 0);
+            FenritorDatabase database = new Workspace().OpenDatabase(folder, 0, enumDialogOptions.fenritorNone);
             FenritorTableDefs tables = database.TableDefs;
             Assert.Equal(1, tables.Count);
             FenritorTableDef people = tables._Item("people");
@@ -98,7 +99,7 @@ namespace ZendeZo.Tests
             Assert.Equal(new object[] { 0, "people", 4, enumDataType.fenritorText, true, false },
                 new object[] { name.OrdinalPosition, name.TableName, name.Size, name.Type, name.IsString, name.IsNumeric });
             FenritorField age = people.Fields._Item(1);
-            Assert.Equal(new object[] { "age", enumDataType.fenritorLong, true, 3 }, new object[] { age.Name, age.Type, age.IsNumeric, age.VariantDataType });
+            Assert.Equal(new object[] { "age", enumDataType.fenritorLong, true, (int)VarEnum.VT_I4 }, new object[] { age.Name, age.Type, age.IsNumeric, age.VariantDataType });
             Assert.True(people.Fields.Item("born").IsDateTime);
             Assert.Equal(enumDataType.fenritorDouble, people.Fields.Item(3).Type);
 
@@ -110,7 +111,7 @@ namespace ZendeZo.Tests
         [Fact]
         public void RecordsetWalksFromFirstToLast()
         {
-            FenritorDatabase database = new Workspace().OpenDatabase(folder, 0, 0);
+            FenritorDatabase database = new Workspace().OpenDatabase(folder, 0, enumDialogOptions.fenritorNone);
             Assert.Null(database.OpenRecordset("nothing", enumRecordsetType.fenritorOpenTable, 0));
             FenritorRecordset recordset = database.TableDefs.Item("people").OpenRecordset(enumRecordsetType.fenritorOpenTable, 0);
             Assert.Same(recordset, database.Recordsets.Item("people"));
